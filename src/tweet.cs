@@ -60,9 +60,9 @@ public class tweet : MonoBehaviour {
 			break;
 		case 6:
 			if (GameManager.user_money < 0) {
-				ss="2等100000000ゴールドが当たったよ！　現在借金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
+				ss="2等10000000ゴールドが当たったよ！　現在借金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
 			} else {
-				ss="2等100000000ゴールドが当たったよ！　現在持金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
+				ss="2等10000000ゴールドが当たったよ！　現在持金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
 			}
 			break;
 		case 7:
@@ -79,12 +79,11 @@ public class tweet : MonoBehaviour {
 				ss="1等前後賞100000000えんが当たったよ！　現在持金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
 			}
 			break;
-		// Cases 8 and 9 produce identical text.
 		case 9:
 			if (GameManager.user_money < 0) {
-				ss="1等前後賞100000000えんが当たったよ！　現在借金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
+				ss="1等400000000ゴールドが当たったよ！　現在借金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
 			} else {
-				ss="1等前後賞100000000えんが当たったよ！　現在持金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
+				ss="1等400000000ゴールドが当たったよ！　現在持金"+GameManager.user_money+"G　1等4億当てて借金一括返済！　#運試しアプリ　http://lottery-app.example/app";
 			}
 			break;
 		}
