@@ -148,8 +148,7 @@ public class Host {
 	}
 
 	public void Click (string name) {
-		GameObject o = Find (name);
-		if (o == null || !taps.ContainsKey (name) || !OnScreen (o)) {
+		if (!taps.ContainsKey (name) || !OnScreen (Find (name))) {
 			Console.WriteLine (name + " is not on screen");
 			return;
 		}
