@@ -121,8 +121,10 @@ public class GameManager : MonoBehaviour {
 		} else if (game_mode	== 2) {
 			kyara.GetComponent<Image>().sprite=(Sprite)naki3;
 		}
-		// Cooldowns are statics and outlive a scene reload, so they are cleared here to make every
-		// ticket tappable on entry.
+		// Cooldowns and a win waiting for confirmation are statics and outlive a scene reload, so
+		// they are cleared here, with the confirm button parked above, to make every ticket tappable
+		// on entry.
+		sayonara.wait_f = 0;
 		life1_on = 0;
 		life2_on = 0;
 		life3_on = 0;

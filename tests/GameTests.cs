@@ -133,6 +133,16 @@ public class GameTests : IDisposable {
 		Assert.Equal ("sound: iya\nshake position: Ticket2 x=-20\n", Printed ());
 		Assert.Equal ("1700　G", Text ("money_t"));
 		Assert.Equal ("1　TAP", Text ("TapCountText"));
+		// Two fingers tap a winning ticket and Go in one frame: back on the title, taps are accepted.
+		host.Click ("kakunin");
+		UnityEngine.Random.InitState (Sixth);
+		host.Find ("Ticket1").SendMessage ("owari");
+		host.Find ("GoButton").SendMessage ("uragamen");
+		host.Frame ();
+		host.Click ("BackButton");
+		Assert.True (Shown ("GoButton") && Shown ("StopButton"));
+		Tap (Miss, "Ticket2");
+		Assert.Equal ("3　TAP", Text ("TapCountText"));
 	}
 
 	[Fact]
