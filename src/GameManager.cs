@@ -115,11 +115,11 @@ public class GameManager : MonoBehaviour {
 		MessageText.text = "HELP ME! GET NO.1!\n"+"1等"+"400000000G\u0008"+"\n"+"たからくじを当てて\n借金をかえしてください！";
 
 		if (game_mode	== 0) {
-			kyara.GetComponent<Image>().sprite=(Sprite)naki;
+			kyara.GetComponent<Image>().sprite=naki;
 		} else if (game_mode	== 1) {
-			kyara.GetComponent<Image>().sprite=(Sprite)naki2;
+			kyara.GetComponent<Image>().sprite=naki2;
 		} else if (game_mode	== 2) {
-			kyara.GetComponent<Image>().sprite=(Sprite)naki3;
+			kyara.GetComponent<Image>().sprite=naki3;
 		}
 		// Cooldowns and a win waiting for confirmation are statics and outlive a scene reload, so
 		// they are cleared here, with the confirm button parked above, to make every ticket tappable

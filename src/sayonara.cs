@@ -221,50 +221,50 @@ public class sayonara : MonoBehaviour {
 	/// </summary>
 	void oko(){
 		if (GameManager.game_mode == 0) {
-			kyara.GetComponent<Image>().sprite=(Sprite)ikari;
+			kyara.GetComponent<Image>().sprite=ikari;
 		} else if (GameManager.game_mode == 1) {
-			kyara.GetComponent<Image>().sprite=(Sprite)ikari2;
+			kyara.GetComponent<Image>().sprite=ikari2;
 		} else if (GameManager.game_mode == 2) {
-			kyara.GetComponent<Image>().sprite=(Sprite)ikari3;
+			kyara.GetComponent<Image>().sprite=ikari3;
 		}
 	}
 
 	void naita(){
 		if (GameManager.game_mode == 0) {
-			kyara.GetComponent<Image>().sprite=(Sprite)naki;
+			kyara.GetComponent<Image>().sprite=naki;
 		} else if (GameManager.game_mode == 1) {
-			kyara.GetComponent<Image>().sprite=(Sprite)naki2;
+			kyara.GetComponent<Image>().sprite=naki2;
 		} else if (GameManager.game_mode == 2) {
-			kyara.GetComponent<Image>().sprite=(Sprite)naki3;
+			kyara.GetComponent<Image>().sprite=naki3;
 		}
 	}
 
 	void warota(){
 		if (GameManager.game_mode == 0) {
-			kyara.GetComponent<Image>().sprite=(Sprite)SmilingSprite;
+			kyara.GetComponent<Image>().sprite=SmilingSprite;
 		} else if (GameManager.game_mode == 1) {
-			kyara.GetComponent<Image>().sprite=(Sprite)SmilingSprite2;
+			kyara.GetComponent<Image>().sprite=SmilingSprite2;
 		} else if (GameManager.game_mode == 2) {
-			kyara.GetComponent<Image>().sprite=(Sprite)SmilingSprite3;
+			kyara.GetComponent<Image>().sprite=SmilingSprite3;
 		}
 	}
 
 	void dereta(){
 		if (GameManager.game_mode == 0) {
-			kyara.GetComponent<Image>().sprite=(Sprite)dere;
+			kyara.GetComponent<Image>().sprite=dere;
 		} else if (GameManager.game_mode == 1) {
-			kyara.GetComponent<Image>().sprite=(Sprite)dere2;
+			kyara.GetComponent<Image>().sprite=dere2;
 		} else if (GameManager.game_mode == 2) {
-			kyara.GetComponent<Image>().sprite=(Sprite)dere3;
+			kyara.GetComponent<Image>().sprite=dere3;
 		}
 	}
 	void hutuu(){
 		if (GameManager.game_mode == 0) {
-			kyara.GetComponent<Image>().sprite=(Sprite)normal;
+			kyara.GetComponent<Image>().sprite=normal;
 		} else if (GameManager.game_mode == 1) {
-			kyara.GetComponent<Image>().sprite=(Sprite)normal2;
+			kyara.GetComponent<Image>().sprite=normal2;
 		} else if (GameManager.game_mode == 2) {
-			kyara.GetComponent<Image>().sprite=(Sprite)normal3;
+			kyara.GetComponent<Image>().sprite=normal3;
 		}
 	}
 

@@ -22,22 +22,22 @@ public class sentaku : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (GameManager.game_mode == 0) {
-			CharacterBackground.GetComponent<Image>().sprite=(Sprite)tati1;
+			CharacterBackground.GetComponent<Image>().sprite=tati1;
 		} else if (GameManager.game_mode == 1) {
-			CharacterBackground.GetComponent<Image>().sprite=(Sprite)tati2;
+			CharacterBackground.GetComponent<Image>().sprite=tati2;
 		} else if (GameManager.game_mode == 2) {
-			CharacterBackground.GetComponent<Image>().sprite=(Sprite)tati3;
+			CharacterBackground.GetComponent<Image>().sprite=tati3;
 		}
 		// Character 1 is always available. Buttons 2 and 3 switch to their on sprite only when the
 		// matching unlock flag is exactly 1.
-		CharacterButton1.GetComponent<Image>().sprite=(Sprite)Button1OnSprite;
-		CharacterButton2.GetComponent<Image>().sprite=(Sprite)Button2OffSprite;
-		CharacterButton3.GetComponent<Image>().sprite=(Sprite)Button3OffSprite;
+		CharacterButton1.GetComponent<Image>().sprite=Button1OnSprite;
+		CharacterButton2.GetComponent<Image>().sprite=Button2OffSprite;
+		CharacterButton3.GetComponent<Image>().sprite=Button3OffSprite;
 		if (GameManager.Unlocked1 == 1) {
-			CharacterButton2.GetComponent<Image>().sprite=(Sprite)Button2OnSprite;
+			CharacterButton2.GetComponent<Image>().sprite=Button2OnSprite;
 		}
 		if (GameManager.Unlocked2 == 1) {
-			CharacterButton3.GetComponent<Image>().sprite=(Sprite)Button3OnSprite;
+			CharacterButton3.GetComponent<Image>().sprite=Button3OnSprite;
 		}
 		sub_t.text  = string.Empty +"ゆっくりしていってね！";
 	}
@@ -58,14 +58,14 @@ public class sentaku : MonoBehaviour {
 	public void erabu(){
 		if (this.tag == "kyara1") {
 			SoundObject.SendMessage ("sound_on");
-			CharacterBackground.GetComponent<Image>().sprite=(Sprite)tati1;
+			CharacterBackground.GetComponent<Image>().sprite=tati1;
 			GameManager.game_mode = 0;
 			sub_t.text = "早く1等当てて借金返したいな！";
 		} else if (this.tag == "kyara2") {
 			// Unlocked1 is set by sayonara once the balance reaches -3000000 G or lower.
 			if (GameManager.Unlocked1 == 1) {
 				SoundObject.SendMessage ("sound_on");
-				CharacterBackground.GetComponent<Image>().sprite=(Sprite)tati2;
+				CharacterBackground.GetComponent<Image>().sprite=tati2;
 				GameManager.game_mode = 1;
 				sub_t.text = "借金がふえちゃいましたね";
 			} else {
@@ -77,7 +77,7 @@ public class sentaku : MonoBehaviour {
 			// Unlocked2 is set by sayonara on a first-prize draw.
 			if (GameManager.Unlocked2 == 1) {
 				SoundObject.SendMessage ("sound_on");
-				CharacterBackground.GetComponent<Image>().sprite=(Sprite)tati3;
+				CharacterBackground.GetComponent<Image>().sprite=tati3;
 				GameManager.game_mode = 2;
 				sub_t.text = "1等ゲットしました！ありがとうございます！";
 			} else {
