@@ -20,7 +20,7 @@ public class modoru : MonoBehaviour {
 	/// </summary>
 	public void omotegamen(){
 		SoundObject.SendMessage ("sound_on");
-		sub_t.text  = string.Empty +"ちょっとまってね！"+ "\n" + "NOW LOADING";
+		sub_t.text  = "ちょっとまってね！"+ "\n" + "NOW LOADING";
 		Application.LoadLevel("title");
 	}
 }

@@ -39,7 +39,7 @@ public class sentaku : MonoBehaviour {
 		if (GameManager.Unlocked2 == 1) {
 			CharacterButton3.GetComponent<Image>().sprite=Button3OnSprite;
 		}
-		sub_t.text  = string.Empty +"ゆっくりしていってね！";
+		sub_t.text  = "ゆっくりしていってね！";
 	}
 
 	// Update is called once per frame
